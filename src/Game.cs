@@ -832,9 +832,9 @@ public class Game : MonoBehaviour
 
     public void Win_casino(long cost, long cost1, long stavka)
     {
-        // The stake is taken first and then the payout minus the other bets is added back. For
-        // example, 100 on one colour and 50 on another gives a payout of 200, then 200 - 50 = 150
-        // is added, so the net change is +50.
+        // The winning colour's stake is taken first and then the payout minus the other bets is
+        // added back. For example, 100 on one colour and 50 on another gives a payout of 200, then
+        // 200 - 50 = 150 is added, so the net change is +50.
         case_All.money -= stavka;
 
         cost1 -= cost;
@@ -871,7 +871,7 @@ public class Game : MonoBehaviour
         }
         else if (balance <= cost)
         {
-            Win_casino(cost1, cost, balance);
+            Win_casino(cost1, cost, balance - cost1);
         }
     }
 
