@@ -63,6 +63,15 @@ public abstract class SceneTest
     }
 
     /// <summary>
+    /// Puts the mouse on the object and clicks it.
+    /// </summary>
+    protected static void Click(GameObject obj, Action onMouseDown)
+    {
+        Input.mousePosition = obj.transform.position;
+        onMouseDown();
+    }
+
+    /// <summary>
     /// Selects the case and opens it on the roulette until the drop panel shows.
     /// </summary>
     protected void OpenCase(int number)
