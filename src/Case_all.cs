@@ -101,7 +101,7 @@ public class Case_all : MonoBehaviour
 
     public int Level = 1;
     public int[] Progress_counter = new int[7];
-    public int[] _PromoProverka = new int[68];
+    public int[] _PromoProverka = new int[69];
     public int[] _ProgressProverka = new int[9];
 
     public long money = 20;
