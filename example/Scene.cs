@@ -2,7 +2,9 @@
 // objects that their inspector fields point at, the case catalogue with blank placeholder sprites,
 // the roulette, the casino wheel, the inventory prefabs and the avatars. The host and the tests load it.
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.U2D;
 using UnityEngine.UI;
@@ -14,6 +16,11 @@ public static class Scene
     /// </summary>
     public static Transform canvas;
     public static GameObject main;
+
+    /// <summary>
+    /// The scripts' static fields as the program's start left them.
+    /// </summary>
+    static Dictionary<FieldInfo, object> statics;
 
     /// <summary>
     /// Opening prices; case 15 is the free case. Item prices are the case's price (100 for the free
@@ -34,9 +41,16 @@ public static class Scene
     public static GameObject Load()
     {
         PlayerLoop.Reset();
-        foreach (Type type in typeof(Case_all).Assembly.GetTypes())
+        if (statics == null)
         {
-            type.TypeInitializer?.Invoke(null, null);
+            statics = typeof(Case_all).Assembly.GetTypes()
+                .SelectMany(type => type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                .Where(field => !field.IsLiteral && !field.IsInitOnly)
+                .ToDictionary(field => field, field => field.GetValue(null));
+        }
+        foreach (KeyValuePair<FieldInfo, object> field in statics)
+        {
+            field.Key.SetValue(null, field.Value is Array array ? array.Clone() : field.Value);
         }
         Build();
         PlayerLoop.Awake();
