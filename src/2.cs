@@ -117,8 +117,8 @@ public class LeftBoard : MonoBehaviour
     {
         if (Slider1.maxValue == Slider1.value)
         {
-            Level_();
             case_All.Level++;
+            Level_();
             // Receives the already incremented level, so reaching 41 pays 500, not 100.
             level_Price(case_All.Level);
             Debug.Log("Ffffffasa");
