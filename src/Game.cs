@@ -294,6 +294,7 @@ public class Game : MonoBehaviour
         {
             chengelang[1] = "Multiplier: ";
         }
+        Procent1.text = chengelang[1] + Math.Round(_multiplier, 2) + "x";
 
         if (All_bool[3])
         {
