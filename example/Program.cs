@@ -166,7 +166,7 @@ public static class Program
     }
 
     /// <summary>
-    /// Every active object under the transform that shows a text or a picture.
+    /// Every active object under the transform that shows a text, a slider or a picture.
     /// </summary>
     static void Show(Transform transform, string indent)
     {
@@ -191,6 +191,11 @@ public static class Program
         if (text != null)
         {
             return ": \"" + text + "\"";
+        }
+        Slider slider = obj.GetComponent<Slider>();
+        if (slider != null)
+        {
+            return ": " + slider.value + " of " + slider.maxValue;
         }
         Image image = obj.GetComponent<Image>();
         return image == null ? "" : ": [" + image.sprite?.name + "]";

@@ -97,11 +97,7 @@ public class CaseTests : SceneTest
         Assert.Contains(Cases.Drop_Invent.sprite, Cases._Case_Ruletka.Take(20).Select(slot => slot.GetComponent<Image>().sprite));
         Assert.Equal(Cases.Case_Invent_All[0].Case_Invent[Cases.Nomer_array_invent_items].name, Cases.Drop_Invent.sprite.name);
         Cases.Add_Invent();
-        for (int i = 1; i < 50; i++)
-        {
-            Cases.Open_Immediately();
-            Cases.Add_Invent();
-        }
+        OpenInstantly(0, 49);
         long money = Cases.money;
 
         Cases.Open_Immediately();
@@ -116,12 +112,8 @@ public class CaseTests : SceneTest
     public void AnItemClickedInTheInventoryIsSoldFromBothViews()
     {
         Cases.money = 100000;
-        Cases.Case_Select(0);
-        Cases.Open_Immediately();
-        Cases.Add_Invent();
-        Cases.Case_Select(17);
-        Cases.Open_Immediately();
-        Cases.Add_Invent();
+        OpenInstantly(0, 1);
+        OpenInstantly(17, 1);
         int item = Cases._Nomer_array_invent_items[1];
 
         Click(Cases._Sell_itens_invent[1], Cases.OnMouseDown);

@@ -94,12 +94,8 @@ public class ProfileTests : SceneTest
     public void PauseSavesTheGameAndTheNextStartRestoresIt()
     {
         Cases.money = 100000;
-        Cases.Case_Select(0);
-        Cases.Open_Immediately();
-        Cases.Add_Invent();
-        Cases.Case_Select(17);
-        Cases.Open_Immediately();
-        Cases.Add_Invent();
+        OpenInstantly(0, 1);
+        OpenInstantly(17, 1);
         int[] items = Cases._Nomer_array_invent_items.ToArray();
         Setting.Chenge_nik[0].text = "Anna";
         Setting.ChengeNik_Save();

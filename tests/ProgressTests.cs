@@ -9,12 +9,7 @@ public class ProgressTests : SceneTest
     public void ATaskPassedIsAnnouncedOnceAndItsPrizeTakenAndKept()
     {
         Cases.money = 100000;
-        Cases.Case_Select(0);
-        for (int i = 0; i < 10; i++)
-        {
-            Cases.Open_Immediately();
-            Cases.Add_Invent();
-        }
+        OpenInstantly(0, 10);
         Frames(1);
         Assert.True(Tasks.Passed.activeSelf);
         Assert.True(Tasks.Progrees_complit[1].activeSelf);

@@ -72,6 +72,19 @@ public abstract class SceneTest
     }
 
     /// <summary>
+    /// Selects the case, opens it instantly the given number of times and keeps each drop.
+    /// </summary>
+    protected void OpenInstantly(int number, int times)
+    {
+        Cases.Case_Select(number);
+        for (int i = 0; i < times; i++)
+        {
+            Cases.Open_Immediately();
+            Cases.Add_Invent();
+        }
+    }
+
+    /// <summary>
     /// Selects the case and opens it on the roulette until the drop panel shows.
     /// </summary>
     protected void OpenCase(int number)

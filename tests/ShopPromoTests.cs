@@ -91,16 +91,6 @@ public class ShopPromoTests : SceneTest
         Assert.True(Board.Button_Top_Panel[6].activeSelf);
     }
 
-    void OpenInstantly(int number, int times)
-    {
-        Cases.Case_Select(number);
-        for (int i = 0; i < times; i++)
-        {
-            Cases.Open_Immediately();
-            Cases.Add_Invent();
-        }
-    }
-
     [Fact]
     public void SixOpeningsShowAnAdUnlessNoAdsWasBought()
     {
