@@ -11,9 +11,8 @@ namespace GooglePlayGames
         {
         }
 
-        public static PlayGamesPlatform Activate()
+        public static void Activate()
         {
-            return new PlayGamesPlatform();
         }
     }
 }
@@ -37,12 +36,10 @@ namespace GooglePlayGames.BasicApi
 
     public enum CommonStatusCodes
     {
-        Success
     }
 
     public enum ResponseStatus
     {
-        Success
     }
 }
 

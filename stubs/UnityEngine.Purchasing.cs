@@ -13,8 +13,7 @@ namespace UnityEngine.Purchasing
 
     public enum PurchaseProcessingResult
     {
-        Complete,
-        Pending
+        Complete
     }
 
     public enum PurchaseFailureReason
@@ -25,14 +24,12 @@ namespace UnityEngine.Purchasing
 
     public enum InitializationFailureReason
     {
-        PurchasingUnavailable,
-        NoProductsAvailable
+        PurchasingUnavailable
     }
 
     public class ProductDefinition
     {
         public string id { get; internal set; }
-        public ProductType type { get; internal set; }
     }
 
     public class Product
@@ -87,7 +84,6 @@ namespace UnityEngine.Purchasing
         {
             Product product = new Product();
             product.definition.id = id;
-            product.definition.type = type;
             products.Add(product);
             return this;
         }
