@@ -131,26 +131,26 @@ public static class Program
     /// </summary>
     static void Set(string text, string value)
     {
-        object target = Resolve(text);
-        if (target is Text label)
+        Resolve(text, out object owner, out FieldInfo field, out int index);
+        IList list = index < 0 ? null : (IList)field.GetValue(owner);
+        object target = list == null ? field.GetValue(owner) : list[index];
+        Text label = target as Text ?? (target as GameObject)?.GetComponent<Text>();
+        InputField input = target as InputField ?? (target as GameObject)?.GetComponent<InputField>();
+        if (label != null)
         {
             label.text = value;
-            return;
         }
-        if (target is InputField input)
+        else if (input != null)
         {
             input.text = value;
-            return;
         }
-        Resolve(text, out object owner, out FieldInfo field, out int index);
-        if (index < 0)
+        else if (list == null)
         {
             field.SetValue(owner, Convert.ChangeType(value, field.FieldType, CultureInfo.InvariantCulture));
         }
         else
         {
-            IList list = (IList)field.GetValue(owner);
-            list[index] = Convert.ChangeType(value, list[index].GetType(), CultureInfo.InvariantCulture);
+            list[index] = Convert.ChangeType(value, target.GetType(), CultureInfo.InvariantCulture);
         }
     }
 
