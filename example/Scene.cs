@@ -67,9 +67,9 @@ public static class Scene
         return obj;
     }
 
-    static T Obj<T>(string name, Transform parent, bool active = true) where T : Component, new()
+    static T Obj<T>(string name, Transform parent) where T : Component, new()
     {
-        return Obj(name, parent, active).AddComponent<T>();
+        return Obj(name, parent).AddComponent<T>();
     }
 
     static GameObject[] Objs(string name, int count, Transform parent, bool active = true)
@@ -90,7 +90,7 @@ public static class Scene
     }
 
     /// <summary>
-    /// A clickable square: Image and BoxCollider2D, size units wide.
+    /// A clickable box: Image and BoxCollider2D, width by height units, centred at (x, y).
     /// </summary>
     static Image Box(string name, Transform parent, float x, float y, float width, float height)
     {
