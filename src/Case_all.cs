@@ -233,21 +233,13 @@ public class Case_all : MonoBehaviour
             // DateTime.Parse reads the text written by ToLongDateString, which uses the current
             // culture on both sides. A culture change between runs can make the parse fail.
             LastdateTime = DateTime.Parse(PlayerPrefs.GetString("LastDate"));
-            // Each of these date checks is an OR that includes "now >= last" for that field. It
-            // passes whenever the current day, month and year are each no lower than the saved
-            // ones. When it passes, the instant-open limit is reset and the saved date moves to
-            // today.
-            if (DateTime.Now.AddDays(-1).Day >= LastdateTime.Day || DateTime.Now.Day >= LastdateTime.Day)
+            // On the first start of a later day, the instant-open limit is reset and the saved
+            // date moves to today.
+            if (DateTime.Now.Date > LastdateTime.Date)
             {
-                if (DateTime.Now.AddMonths(-1).Month >= LastdateTime.Month || DateTime.Now.Month >= LastdateTime.Month)
-                {
-                    if (DateTime.Now.AddYears(-1).Year >= LastdateTime.Year || DateTime.Now.Year >= LastdateTime.Year)
-                    {
-                        LastdateTime = DateTime.Now;
-                        PlayerPrefs.SetString("LastDate", LastdateTime.ToLongDateString());
-                        proverla_Immediately = 0;
-                    }
-                }
+                LastdateTime = DateTime.Now;
+                PlayerPrefs.SetString("LastDate", LastdateTime.ToLongDateString());
+                proverla_Immediately = 0;
             }
         }
     }

@@ -106,6 +106,17 @@ public class CaseTests : SceneTest
         Assert.Equal(50, Cases._Sell_itens_invent.Count);
         Cases.Close_Caution();
         Assert.False(Cases.Panel_Caution.activeSelf);
+
+        Cases.OnApplicationPause(true);
+        Restart();
+        Cases.Open_Immediately();
+        Assert.True(Cases.Panel_Caution.activeSelf);
+        Assert.Equal(money, Cases.money);
+
+        PlayerPrefs.SetString("LastDate", DateTime.Now.AddDays(-1).ToLongDateString());
+        Restart();
+        Cases.Open_Immediately();
+        Assert.Equal(money - 50, Cases.money);
     }
 
     [Fact]
