@@ -37,6 +37,11 @@ public class Shop : MonoBehaviour
 
         money[5] = 1;
     }
+    void OnDestroy()
+    {
+        PurchaseManager.OnPurchaseConsumable -= PurchaseManager_OnPurchaseConsumable;
+        PurchaseManager.OnPurchaseNonConsumable -= PurchaseManager_OnPurchaseNonConsumable;
+    }
     public void Refresh()
     {
         Rashet();
