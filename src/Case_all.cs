@@ -115,6 +115,8 @@ public class Case_all : MonoBehaviour
 
     public bool Proverka_Google_Play;
     public bool Proverka_Donat;
+    public bool Potom_Google_Play;
+    public bool Potom_Donat;
 
     public System.DateTime LastdateTime = System.DateTime.Now;
     public void Awake()
@@ -394,6 +396,7 @@ public class Case_all : MonoBehaviour
         GetComponent<Case_all>().Audio_Open_Case();
         Panel_GooglPlay.SetActive(false);
         timer_minute_Google = 0;
+        Potom_Google_Play = true;
     }
     public void No_thanks()
     {
@@ -407,6 +410,7 @@ public class Case_all : MonoBehaviour
         GetComponent<Case_all>().Audio_Open_Case();
         timer_minute_Donat = 0;
         Panel_Donat.SetActive(false);
+        Potom_Donat = true;
     }
 
     public void Update()
@@ -425,23 +429,24 @@ public class Case_all : MonoBehaviour
         }
 
         // The rating prompt appears after 12 minutes of play or 100 openings, until the player
-        // chooses to rate. Potom restarts the 12-minute wait.
+        // chooses to rate. Potom restarts the 12-minute wait, and for this run the openings no
+        // longer bring it back.
         if (timer_minute_Google >= 12 && !Proverka_Google_Play && !Panel_GooglPlay.activeSelf)
         {
             Panel_GooglPlay.SetActive(true);
         }
-        // The donation panel is re-activated every frame while the condition holds. Holding
-        // 1,000,000 or more keeps reopening it even after Potom_maiby, until No_thanks sets
-        // Proverka_Donat.
+        // The donation panel is re-activated every frame while the condition holds, until
+        // No_thanks sets Proverka_Donat. Potom_maiby restarts the 20-minute wait, and for this run
+        // holding 1,000,000 or more no longer brings it back.
         if (timer_minute_Donat >= 20 && !Proverka_Donat)
         {
             Panel_Donat.SetActive(true);
         }
-        if (money >= 1000000 && !Proverka_Donat)
+        if (money >= 1000000 && !Proverka_Donat && !Potom_Donat)
         {
             Panel_Donat.SetActive(true);
         }
-        if (Progress_counter[1] >= 100 && !Proverka_Google_Play && !Panel_GooglPlay.activeSelf)
+        if (Progress_counter[1] >= 100 && !Proverka_Google_Play && !Potom_Google_Play && !Panel_GooglPlay.activeSelf)
         {
             Panel_GooglPlay.SetActive(true);
 

@@ -134,18 +134,15 @@ public class ShopPromoTests : SceneTest
     [Fact]
     public void TheRatingPromptShowsAfterTwelveMinutesOrAHundredOpeningsUntilRated()
     {
-        Cases.timer_minute_Google = 11;
-        EndTheMinute();
-        Assert.Equal(1, Cases.timer1_minute);
+        Cases.Progress_counter[1] = 100;
+        Frames(1);
         Assert.True(Cases.Panel_GooglPlay.activeSelf);
         Cases.Potom();
+        Frames(1);
         Assert.False(Cases.Panel_GooglPlay.activeSelf);
         Cases.timer_minute_Google = 11;
         EndTheMinute();
-        Assert.True(Cases.Panel_GooglPlay.activeSelf);
-        Cases.Potom();
-        Cases.Progress_counter[1] = 100;
-        Frames(1);
+        Assert.Equal(1, Cases.timer1_minute);
         Assert.True(Cases.Panel_GooglPlay.activeSelf);
 
         Assert.Contains("OpenURL https://play.google.com/", Output(Cases.Ozenka));
@@ -157,15 +154,15 @@ public class ShopPromoTests : SceneTest
     [Fact]
     public void TheDonationPromptShowsAfterTwentyMinutesOrAMillionUntilDeclined()
     {
-        Cases.timer_minute_Donat = 19;
-        EndTheMinute();
+        Cases.money = 1000000;
+        Frames(1);
         Assert.True(Cases.Panel_Donat.activeSelf);
         Cases.Potom_maiby();
         Frames(1);
         Assert.False(Cases.Panel_Donat.activeSelf);
 
-        Cases.money = 1000000;
-        Frames(1);
+        Cases.timer_minute_Donat = 19;
+        EndTheMinute();
         Assert.True(Cases.Panel_Donat.activeSelf);
         Cases.No_thanks();
         Cases.timer_minute_Donat = 19;
