@@ -37,6 +37,10 @@ public class languageSysteam : MonoBehaviour
                 lang_chenge = true;
             }
         }
+        else
+        {
+            lang_chenge = PlayerPrefs.GetString("Language") != langArray[0];
+        }
         Language_load();
     }
     private void Start()
