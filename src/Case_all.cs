@@ -714,16 +714,15 @@ public class Case_all : MonoBehaviour
         {
             for (int x = 0; x < Case_Invent_All[i].Case_Invent.Length; x++)
             {
-                // Relies on raycastHit2D from the last OnMouseDown. Only the first inventory entry
-                // with the same case and item index is removed, even if the tapped duplicate was a
-                // different instance.
+                // Relies on raycastHit2D from the last OnMouseDown. The entry whose inventory view
+                // was tapped is removed, with its view in the select list.
                 if (raycastHit2D.collider.gameObject.GetComponent<Image>().transform.Find(raycastHit2D.collider.name).transform.Find(raycastHit2D.collider.name).GetComponent<Image>().sprite.name == Case_Invent_All[i].Case_Invent[x].name)
                 {
                     Audio_Open_Case();
                     for (int y = 0; y < _Nomer_array_invent.Count; y++)
                     {
                         
-                        if (_Nomer_array_invent[y] == i && _Nomer_array_invent_items[y] == x)
+                        if (_Sell_itens_invent[y] == raycastHit2D.collider.gameObject)
                         {
                             Destroy(_Sell_itens_game[y]);
                             _Sell_itens_game.RemoveAt(y);
@@ -739,8 +738,7 @@ public class Case_all : MonoBehaviour
                     string Money = Case_Invent_All[i].Case_Cost[x];
                     money += int.Parse(Money);
                     Progress_counter[4] += int.Parse(Money);
-                    // Also destroys the tapped object itself, in addition to the entry removed
-                    // from the lists above.
+                    // Destroys the tapped object, the inventory view already removed above.
                     Destroy(raycastHit2D.collider.gameObject);
                     GetComponent<TOP>().Ledearboard1();
                     GetComponent<TOP>().Ledearboard2();

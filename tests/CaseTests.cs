@@ -144,6 +144,17 @@ public class CaseTests : SceneTest
         Frames(1);
         Assert.False(Cases.Sell_Panel_Invent[0].activeSelf);
         Assert.Single(Cases._Sell_itens_invent);
+
+        OpenInstantly(0, 10);
+        int copy = Cases._Nomer_array_invent_items.FindLastIndex(x => x == Cases._Nomer_array_invent_items[0]);
+        GameObject first = Cases._Sell_itens_invent[0];
+        GameObject tapped = Cases._Sell_itens_invent[copy];
+        Click(tapped, Cases.OnMouseDown);
+        Cases.Sell_item_Invent();
+        Assert.Equal(10, Cases._Nomer_array_invent.Count);
+        Assert.Contains(first, Cases._Sell_itens_invent);
+        Assert.DoesNotContain(tapped, Cases._Sell_itens_invent);
+        Assert.Equal(Cases._Sell_itens_invent, Enumerable.Range(0, 10).Select(i => Cases.Invent_panel.transform.GetChild(i).gameObject));
     }
 
     [Fact]
