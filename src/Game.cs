@@ -755,7 +755,7 @@ public class Game : MonoBehaviour
         {
             split_mony += long.Parse(Casino_text[i].GetComponent<Text>().text.TrimEnd('$'));
         }
-        // The spin starts only when some colour holds a bet, but the buttons close and the speeds
+        // The spin starts and the buttons close only when some colour holds a bet, but the speeds
         // are rerolled either way.
         if (split_mony != 0)
         {
@@ -766,9 +766,8 @@ public class Game : MonoBehaviour
           
 
 
-
+            CloseButton();
         }
-        CloseButton();
 
            
             vecocity = UnityEngine.Random.Range(2.5f, 3.1f);
