@@ -274,10 +274,11 @@ public class Proomo_code : MonoBehaviour
 
     }
     /// <summary>
-    /// Both outcomes start the same one-second clear timer.
+    /// Both outcomes restart the same one-second clear timer.
     /// </summary>
     public void Proverka(bool test)
     {
+        timer = 0;
         if (!test)
         {
             Proverka_timer = true;
