@@ -669,10 +669,8 @@ public class Case_all : MonoBehaviour
         if (leftBoard.Panel_chenge[5].activeSelf == false)
         {
             Vector2 mousPos2D = Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
-            // The origin and direction are both the cursor point, so the ray runs away from the
-            // world origin through the touched point, and the nearest collider from the cursor
-            // onward is taken.
-            raycastHit2D = Physics2D.Raycast(mousPos2D, mousPos2D);
+            // A ray with no direction takes only the collider under the cursor point.
+            raycastHit2D = Physics2D.Raycast(mousPos2D, Vector2.zero);
             Sell_Panel_Invent[0].SetActive(true);
             if (raycastHit2D.collider != null)
             {

@@ -99,9 +99,8 @@ public class Game : MonoBehaviour
 
 
         Vector2 offset = Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
-        // Both the ray origin and its direction come from the click point, so only a collider that
-        // ray hits gets picked.
-        raycastHit2D = Physics2D.Raycast(offset, offset);
+        // A ray with no direction takes only the collider under the click point.
+        raycastHit2D = Physics2D.Raycast(offset, Vector2.zero);
         if (raycastHit2D.collider != null)
         {
             for (int i = 0; i < case_All.Case_Invent_All.Length; i++)

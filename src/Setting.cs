@@ -233,7 +233,7 @@ public class Setting : MonoBehaviour
     {
         GetComponent<Case_all>().Audio_Open_Case();
         Vector2 ray = Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
-        RaycastHit2D hit = Physics2D.Raycast(ray, ray);
+        RaycastHit2D hit = Physics2D.Raycast(ray, Vector2.zero);
 
 
         if (hit.collider != null)

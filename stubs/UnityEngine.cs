@@ -265,6 +265,7 @@ namespace UnityEngine
             this.y = y;
         }
 
+        public static Vector2 zero { get { return new Vector2(0, 0); } }
         public static Vector2 up { get { return new Vector2(0, 1); } }
         public static Vector2 down { get { return new Vector2(0, -1); } }
 
