@@ -671,7 +671,8 @@ public class Case_all : MonoBehaviour
             Vector2 mousPos2D = Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
             // A ray with no direction takes only the collider under the cursor point.
             raycastHit2D = Physics2D.Raycast(mousPos2D, Vector2.zero);
-            Sell_Panel_Invent[0].SetActive(true);
+            // The sell panel shows only while a tapped item is selected.
+            Sell_Panel_Invent[0].SetActive(raycastHit2D.collider != null);
             if (raycastHit2D.collider != null)
             {
                 Sell_Panel_Invent[2].SetActive(false);
