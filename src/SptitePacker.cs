@@ -136,6 +136,7 @@ public class SptitePacker : MonoBehaviour
     {
         for (int i = 0; i < GetComponent<Case_all>()._Case_Ruletka_Icon.Length; i++)
         {
+            Destroy(GetComponent<Case_all>()._Case_Ruletka_Icon[i].GetComponent<Image>().sprite);
             GetComponent<Case_all>()._Case_Ruletka_Icon[i].GetComponent<Image>().sprite = m_atlas[2].GetSprite("иконка");
 
         }

@@ -29,13 +29,16 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Takes the object out of the scene: it leaves its parent and is never active again.
+        /// Takes a game object out of the scene: it leaves its parent and is never active again.
+        /// Other objects, such as sprites, are left to the collector; null is ignored.
         /// </summary>
         public static void Destroy(Object obj)
         {
-            GameObject gameObject = (GameObject)obj;
-            gameObject.destroyed = true;
-            gameObject.transform.SetParent(null);
+            if (obj is GameObject gameObject)
+            {
+                gameObject.destroyed = true;
+                gameObject.transform.SetParent(null);
+            }
         }
     }
 
