@@ -98,9 +98,9 @@ public class Game : MonoBehaviour
     {
 
 
-        Vector2 offset = Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
+        Vector2 mousPos2D = Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
         // A ray with no direction takes only the collider under the click point.
-        raycastHit2D = Physics2D.Raycast(offset, Vector2.zero);
+        raycastHit2D = Physics2D.Raycast(mousPos2D, Vector2.zero);
         if (raycastHit2D.collider != null)
         {
             for (int i = 0; i < case_All.Case_Invent_All.Length; i++)
@@ -108,11 +108,11 @@ public class Game : MonoBehaviour
 
                 for (int j = 0; j < case_All.Case_Invent_All[i].Case_Invent.Length; j++)
                 {
-                    Image child = (Image)raycastHit2D.collider.GetComponent<Image>();
+                    Image clicked = raycastHit2D.collider.GetComponent<Image>();
                     // The clicked object must have a child named like itself that carries the item
                     // Image; its sprite name is used to find the item.
-                    Image stonk = (Image)child.transform.Find(raycastHit2D.collider.name).GetComponent<Image>();
-                    if (stonk.sprite.name == case_All.Case_Invent_All[i].Case_Invent[j].name)
+                    Image child = clicked.transform.Find(raycastHit2D.collider.name).GetComponent<Image>();
+                    if (child.sprite.name == case_All.Case_Invent_All[i].Case_Invent[j].name)
                     {
                         case_All.Audio_Open_Case();
 
@@ -248,7 +248,7 @@ public class Game : MonoBehaviour
                     All_bool[3] = false;
                     Win_lose[3].SetActive(false);
                    
-                    Win_lose[3].GetComponent<Text>().text = string.Empty; ;
+                    Win_lose[3].GetComponent<Text>().text = string.Empty;
                     Win_lose[2].GetComponent<Slider>().enabled = true;
                     foreach (GameObject item in case_All._Sell_itens_game)
                     {
@@ -783,8 +783,8 @@ public class Game : MonoBehaviour
         scrollSpeed = Mathf.MoveTowards(scrollSpeed, 0, vecocity * Time.deltaTime);
         // A fixed ray goes up from (0,-1) and picks the wheel cell over the marker; that cell
         // needs a child with the same name whose Text holds a number from 0 to 14.
-        RaycastHit2D whpye = Physics2D.Raycast(Vector2.down, Vector2.up);
-        if (whpye.collider != null)
+        RaycastHit2D hit2d = Physics2D.Raycast(Vector2.down, Vector2.up);
+        if (hit2d.collider != null)
         {
 
             // The payout happens only once the strip has fully stopped. If it stops with no cell
@@ -793,22 +793,22 @@ public class Game : MonoBehaviour
             {
                 // Numbers 1 to 7 pay 2x on colour 0, numbers 8 to 14 pay 2x on colour 1, and 0
                 // pays 14x on colour 2.
-                if (int.Parse(whpye.collider.gameObject.transform.Find(whpye.collider.name).GetComponent<Text>().text) >= 1 && int.Parse(whpye.collider.gameObject.transform.Find(whpye.collider.name).GetComponent<Text>().text) <= 7)
+                if (int.Parse(hit2d.collider.gameObject.transform.Find(hit2d.collider.name).GetComponent<Text>().text) >= 1 && int.Parse(hit2d.collider.gameObject.transform.Find(hit2d.collider.name).GetComponent<Text>().text) <= 7)
                 {
                     Casino_getz_price(2, 0);
                 }
 
-                if (int.Parse(whpye.collider.gameObject.transform.Find(whpye.collider.name).GetComponent<Text>().text) >= 8 && int.Parse(whpye.collider.gameObject.transform.Find(whpye.collider.name).GetComponent<Text>().text) <= 14)
+                if (int.Parse(hit2d.collider.gameObject.transform.Find(hit2d.collider.name).GetComponent<Text>().text) >= 8 && int.Parse(hit2d.collider.gameObject.transform.Find(hit2d.collider.name).GetComponent<Text>().text) <= 14)
                 {
                     Casino_getz_price(2, 1);
                 }
-                if (int.Parse(whpye.collider.gameObject.transform.Find(whpye.collider.name).GetComponent<Text>().text) == 0)
+                if (int.Parse(hit2d.collider.gameObject.transform.Find(hit2d.collider.name).GetComponent<Text>().text) == 0)
                 {
                     Casino_getz_price(14, 2);
                 }
             }
         }
-        else if (scrollSpeed == 0 && whpye.collider == null)
+        else if (scrollSpeed == 0 && hit2d.collider == null)
         {
             scrollSpeed = Mathf.MoveTowards(scrollSpeed, -10, vecocity * Time.deltaTime);
         }

@@ -232,8 +232,8 @@ public class Setting : MonoBehaviour
     public void OnMouseDown()
     {
         GetComponent<Case_all>().Audio_Open_Case();
-        Vector2 ray = Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
-        RaycastHit2D hit = Physics2D.Raycast(ray, Vector2.zero);
+        Vector2 mousPos2D = Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
+        RaycastHit2D hit = Physics2D.Raycast(mousPos2D, Vector2.zero);
 
 
         if (hit.collider != null)
