@@ -757,7 +757,7 @@ public class Case_all : MonoBehaviour
     {
         // The money label uses German digit grouping, for example 1234567 becomes "1.234.567",
         // while the prices use Russian grouping with spaces.
-        Money.text = (money).ToString("N0", new System.Globalization.CultureInfo("de-DE"));
+        Money.text = money.ToString("N0", new System.Globalization.CultureInfo("de-DE"));
     }
 
     public void Case_Select(int nomer)
@@ -914,32 +914,32 @@ public class Case_all : MonoBehaviour
     {
         // Tier bounds are upper-exclusive indexes into Case_Invent_All[Nomer_Case].Case_Invent.
         // With the default set, tier one picks 0..5, tier two 6..9, tier three 10..12 and tier
-        // four 13..14. The case's Case_Invent must hold at least Uforhage4 sprites (15 by default,
+        // four 13..14. The case's Case_Invent must hold at least Tier4_end sprites (15 by default,
         // 12 for case 3, 14 for cases 4 and 9), or the lookup goes out of range.
-        int Uforhage;
-        int Uforhage2;
-        int Uforhage3;
-        int Uforhage4;
+        int Tier1_end;
+        int Tier2_end;
+        int Tier3_end;
+        int Tier4_end;
         if (Nomer_Case == 3)
         {
-            Uforhage = 4;
-            Uforhage2 = 7;
-            Uforhage3 = 10;
-            Uforhage4 = 12;
+            Tier1_end = 4;
+            Tier2_end = 7;
+            Tier3_end = 10;
+            Tier4_end = 12;
         }
         else if (Nomer_Case == 4 || Nomer_Case == 9)
         {
-            Uforhage = 5;
-            Uforhage2 = 9;
-            Uforhage3 = 12;
-            Uforhage4 = 14;
+            Tier1_end = 5;
+            Tier2_end = 9;
+            Tier3_end = 12;
+            Tier4_end = 14;
         }
         else
         {
-            Uforhage = 6;
-            Uforhage2 = 10;
-            Uforhage3 = 13;
-            Uforhage4 = 15;
+            Tier1_end = 6;
+            Tier2_end = 10;
+            Tier3_end = 13;
+            Tier4_end = 15;
         }
         // Fills all 40 roulette slots with tiered draws. Range(0,1000) yields 0..999, so the tiers
         // are 0..450 (451 of 1000, about 45%), 451..800 (35%), 801..915 (11.5%) and 916..999
@@ -951,19 +951,19 @@ public class Case_all : MonoBehaviour
 
             if (count_sandom <= 450)
             {
-                randWeapon = UnityEngine.Random.Range(0, Uforhage);
+                randWeapon = UnityEngine.Random.Range(0, Tier1_end);
             }
             else if (count_sandom > 450 && count_sandom <= 800)
             {
-                randWeapon = UnityEngine.Random.Range(Uforhage, Uforhage2);
+                randWeapon = UnityEngine.Random.Range(Tier1_end, Tier2_end);
             }
             else if (count_sandom > 800 && count_sandom <= 915)
             {
-                randWeapon = UnityEngine.Random.Range(Uforhage2, Uforhage3);
+                randWeapon = UnityEngine.Random.Range(Tier2_end, Tier3_end);
             }
             else if (count_sandom > 915 && count_sandom <= 1000)
             {
-                randWeapon = UnityEngine.Random.Range(Uforhage3, Uforhage4);
+                randWeapon = UnityEngine.Random.Range(Tier3_end, Tier4_end);
             }
             // GetSprite returns a new copy on each call, so the slot's copy from the last opening is
             // destroyed first.
