@@ -62,8 +62,7 @@ public class Shop : MonoBehaviour
                 a *= 2;
             }
 
-            long s = a;
-            HeadText[i].text = s.ToString("N0", new System.Globalization.CultureInfo("de-DE")) + " $";
+            HeadText[i].text = a.ToString("N0", new System.Globalization.CultureInfo("de-DE")) + " $";
         }
     }
 
@@ -85,7 +84,7 @@ public class Shop : MonoBehaviour
     /// </summary>
     public void Rashet()
     {
-        bool TTT = false;
+        bool tier_found = false;
         money[0] = 2500;
         money[1] = 10000;
         money[2] = 25000;
@@ -99,7 +98,7 @@ public class Shop : MonoBehaviour
             {
                 if (money[4] * 2 > case_All.money)
                 {
-                    TTT = true;
+                    tier_found = true;
                     if (i == 1)
                     {
                         money[5] = i;
@@ -125,7 +124,7 @@ public class Shop : MonoBehaviour
 
             }
          
-            if (i == 19 && !TTT)
+            if (i == 19 && !tier_found)
             {
                 money[5] = i + 1;
                 Debug.Log(money[5]);
@@ -154,12 +153,10 @@ public class Shop : MonoBehaviour
 
 
                     long a = cost[i];
-                    long s = a;
                     for (int j = 1; j < money[5]; j++)
                     {
-                        s *= 2;
+                        a *= 2;
                     }
-                    a = s;
 
                     case_All.money += a;
                     Refresh();
