@@ -1021,7 +1021,7 @@ public class Case_all : MonoBehaviour
             int l = int.Parse(Case_Invent_All[a].Case_Cost[i]);
             _Case_Invent_Text[i].text = l.ToString("N0", CultureInfo.GetCultureInfo("ru-RU")) + "$";
         }
-        GetComponent<SptitePacker>().FFF(a, j);
+        GetComponent<SptitePacker>().Case_Invent_sprite(a, j);
 
     }
     /// <summary>

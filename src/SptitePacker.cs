@@ -88,7 +88,7 @@ public class SptitePacker : MonoBehaviour
     /// <summary>
     /// _a indexes Case_Invent_All. _Lenght must not exceed that case's Case_Invent or _Case_Invent.
     /// </summary>
-    public void FFF(int _a, int _Lenght)
+    public void Case_Invent_sprite(int _a, int _Lenght)
     {
 
 
@@ -126,10 +126,8 @@ public class SptitePacker : MonoBehaviour
 
     public void Case_sprite(int _a)
     {
-        
-        int q = _a;
         GetComponent<Case_all>()._Case_Selected.GetComponent<Image>().sprite =
-           m_atlas_case.GetSprite(q.ToString());
+           m_atlas_case.GetSprite(_a.ToString());
     }
 
     public void Case_Rouletka_Icon()
