@@ -176,9 +176,7 @@ public class Proomo_code : MonoBehaviour
     /// </summary>
     public void Test()
     {
-        string Input = InputTextPromo.text;
-
-        Proverka_texTPromo(Input);
+        Proverka_texTPromo(InputTextPromo.text);
     }
     public void Promo20procent()
     {
@@ -232,7 +230,7 @@ public class Proomo_code : MonoBehaviour
         {
             // Empty input never matches. Money and used flags go to the Case_all on this
             // GameObject, not through the case_All field.
-            if (InputText != string.Empty && InputText == mass_TextPromo[i].ToString() && GetComponent<Case_all>()._PromoProverka[i] == 0)
+            if (InputText != string.Empty && InputText == mass_TextPromo[i] && GetComponent<Case_all>()._PromoProverka[i] == 0)
             {
                 Invalid_textPromo.text = null;
                 if (!language.lang_chenge)
