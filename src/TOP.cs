@@ -22,8 +22,8 @@ public class TOP : MonoBehaviour
     /// <summary>
     /// ReportScore sends to these ids, so they must match the leaderboards registered for the game.
     /// </summary>
-    private const string liderboard1 = "YOUR_LEADERBOARD_ID_EARNED";
-    private const string liderboard2 = "YOUR_LEADERBOARD_ID_OPENED";
+    private const string liderboard1 = GPG.leaderboard_most_of_all_earned;
+    private const string liderboard2 = GPG.leaderboard_most_of_all_opened;
 
 
 
@@ -48,7 +48,6 @@ public class TOP : MonoBehaviour
                 print("Удачно вошёл!");
             else
                 print("Неудачно вошёл!");
-            return;
         });
     }
 
@@ -66,7 +65,6 @@ public class TOP : MonoBehaviour
         Social.ReportScore(GetComponent<Case_all>().money, liderboard1, (bool sucsec) =>
         {
             print("Заполнено");
-            return;
         });
     }
 
@@ -76,7 +74,6 @@ public class TOP : MonoBehaviour
         Social.ReportScore(GetComponent<Case_all>().Progress_counter[1], liderboard2, (bool sucsec) =>
         {
             print("Заполнено");
-            return;
         });
     }
 }
