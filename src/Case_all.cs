@@ -968,7 +968,7 @@ public class Case_all : MonoBehaviour
             // GetSprite returns a new copy on each call, so the slot's copy from the last opening is
             // destroyed first.
             Destroy(_Case_Ruletka[i].GetComponent<Image>().sprite);
-            _Case_Ruletka[i].GetComponent<Image>().sprite = GetComponent<SptitePacker>().m_atlas[SptitePacker.b].GetSprite(Case_Invent_All[Nomer_Case].Case_Invent[randWeapon].name);
+            _Case_Ruletka[i].GetComponent<Image>().sprite = GetComponent<SptitePacker>().m_atlas[SptitePacker.Nomer_atlas].GetSprite(Case_Invent_All[Nomer_Case].Case_Invent[randWeapon].name);
             // The sprite's name is overwritten with the catalogue name, because Open_Immediately
             // and Case_open find the won item by comparing sprite names against Case_Invent_All.
             _Case_Ruletka[i].GetComponent<Image>().sprite.name = Case_Invent_All[Nomer_Case].Case_Invent[randWeapon].name;

@@ -31,39 +31,39 @@ public class SptitePacker : MonoBehaviour
     }
 
     /// <summary>
-    /// b is static, so the atlas choice is shared by every instance and kept until the next
-    /// Select_Atlas.
+    /// Nomer_atlas is static, so the atlas choice is shared by every instance and kept until the
+    /// next Select_Atlas.
     /// </summary>
-    public static int b = 0;
+    public static int Nomer_atlas = 0;
     /// <summary>
     /// Cases 0–4 map to atlas 0, 5–10 to 1, 11–15 to 2, 16–21 to 3, 22–28 to 4 and 29–34 to 5.
-    /// Above 34, b keeps its previous value, so m_atlas needs at least six entries.
+    /// Above 34, Nomer_atlas keeps its previous value, so m_atlas needs at least six entries.
     /// </summary>
     public void Select_Atlas(int _a)
     {
         if (_a <= 4) //Case(0)
         {
-            b = 0;
+            Nomer_atlas = 0;
         }
         if (_a >= 5 && _a <= 10) //case(1)
         {
-            b = 1;
+            Nomer_atlas = 1;
         }
         if (_a >= 11 && _a <= 15)//Case(2)
         {
-            b = 2;
+            Nomer_atlas = 2;
         }
         if (_a >= 16 && _a <= 21)//Case(3)
         {
-            b = 3;
+            Nomer_atlas = 3;
         }
         if (_a >= 22 && _a <= 28)//case(4)
         {
-            b = 4;
+            Nomer_atlas = 4;
         }
         if (_a >= 29 && _a <= 34)//case(5)
         {
-            b = 5;
+            Nomer_atlas = 5;
         }
     }
 
@@ -108,7 +108,7 @@ public class SptitePacker : MonoBehaviour
 
 
             GetComponent<Case_all>()._Case_Invent[i].GetComponent<Image>().sprite =
-                m_atlas[b].GetSprite(GetComponent<Case_all>().Case_Invent_All[_a].Case_Invent[i].name);
+                m_atlas[Nomer_atlas].GetSprite(GetComponent<Case_all>().Case_Invent_All[_a].Case_Invent[i].name);
 
 
         }
